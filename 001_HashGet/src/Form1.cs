@@ -292,8 +292,8 @@ namespace HashGet
                 foreach (string arg in Environment.GetCommandLineArgs())
                 {
                     // The first argument is the program path, which is excluded so the program
-                    // does not hash itself.
-                    if (File.Exists(arg) && arg != Application.ExecutablePath) files.Add(arg);
+                    // does not hash itself, however the path was written.
+                    if (File.Exists(arg) && Path.GetFullPath(arg) != Application.ExecutablePath) files.Add(arg);
                 }
                 CheckMD5Files(files.ToArray());
             }
