@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using HashGet;
 using Xunit;
 
-[assembly: CollectionBehavior( DisableTestParallelization = true )]
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Security.Tests
 {
@@ -32,6 +32,7 @@ namespace Security.Tests
         public void Dispose()
         {
             form.Dispose();
+            Directory.Delete(dir, true);
         }
 
         T Get<T>(string field)
@@ -94,6 +95,7 @@ namespace Security.Tests
             Assert.Equal(new[] { HelloMD5, WorldMD5 }, List.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
             Assert.Equal("2 items", Status);
         }
+
         [Fact]
         public void AddFilesHashesTheFilesChosenInTheDialog()
         {
