@@ -52,7 +52,10 @@ namespace Security.Tests
 				new byte[] { 0xA, 0x1, 7, 0x4D, 1 }, new byte[] { 5 } );
 
 			var blb = new BLBFile { DefaultExtractDir = dir };
-			BLBFileFormat result = blb.ReadFile( archive, true );
+			BLBFileFormat result;
+			// The archive is only read, so another reader holding it open read-only does not stop it.
+			using ( new FileStream( archive, FileMode.Open, FileAccess.Read, FileShare.Read ) )
+				result = blb.ReadFile( archive, true );
 
 			Assert.Equal( 4u, result.header.dwNumber );
 			string root = Path.Combine( dir, "sample_extracted" );

@@ -110,13 +110,16 @@ namespace Security.Tests
         [Fact]
         public void DroppedFilesAreHashedAndFoldersSkipped()
         {
-            var data = new DataObject(DataFormats.FileDrop, new[] { dir, world });
+            var data = new DataObject(DataFormats.FileDrop, new[] { dir, world, hello });
             var drag = new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
             Call("Form1_DragEnter", form, drag);
             Assert.Equal(DragDropEffects.Copy, drag.Effect);
-            Call("Form1_DragDrop", form, drag);
-            Assert.Equal(WorldMD5, List.Items.Cast<ListViewItem>().Single().SubItems[1].Text);
-            Assert.Equal("1 item", Status);
+            // A file that another program holds locked gets the read error in place of a hash.
+            using (new FileStream(hello, FileMode.Open, FileAccess.Read, FileShare.None))
+                Call("Form1_DragDrop", form, drag);
+            Assert.Equal(WorldMD5, List.Items[0].SubItems[1].Text);
+            Assert.Contains("hello.txt", List.Items[1].SubItems[1].Text);
+            Assert.Equal("2 items", Status);
         }
 
         [Fact]
@@ -165,6 +168,26 @@ namespace Security.Tests
             Assert.Empty(List.Items);
             Assert.Equal("", Field.Text + FieldTwo.Text);
             Assert.Equal("0 items", Status);
+
+            // While a file is still hashing, Delete leaves its row and Clear stays off.
+            string pending = Path.Combine(dir, "pending");
+            System.Diagnostics.Process.Start("mkfifo", pending).WaitForExit();
+            Hash(hello);
+            bool clearEnabled = true;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                timer.Stop();
+                List.Items[1].Selected = true;
+                Call("listView1_KeyUp", List, new KeyEventArgs(Keys.Delete));
+                clearEnabled = Get<Button>("btnClear").Enabled;
+                System.Diagnostics.Process.Start("sh", "-c \"echo world > " + pending + "\"").WaitForExit();
+            };
+            timer.Start();
+            Hash(pending);
+            timer.Dispose();
+            Assert.False(clearEnabled);
+            Assert.Equal(new[] { HelloMD5, WorldMD5 }, List.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
         }
 
         [Fact]

@@ -100,9 +100,7 @@ namespace HashGet
                 btnClear.Enabled = true;
                 btnExport.Enabled = true;
             }
-            btnClear.Enabled = true;
             btnAddFiles.Enabled = true;
-            btnExport.Enabled = true;
             this.AllowDrop = true;
             processingBar.Visible = false;
             processingBar.Style = ProgressBarStyle.Blocks;
@@ -158,8 +156,9 @@ namespace HashGet
         private void bgWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Writes into the last row because CheckMD5Files adds each row just before starting
-            // its worker and waits for it, so the last row belongs to this result.
-            listView1.Items[listView1.Items.Count - 1].SubItems[1].Text = (string)e.Result;
+            // its worker and waits for it, so the last row belongs to this result. A file that
+            // could not be read gets the error in place of its hash.
+            listView1.Items[listView1.Items.Count - 1].SubItems[1].Text = e.Error != null ? e.Error.Message : (string)e.Result;
             RefreshStatus();
         }
 
@@ -185,7 +184,9 @@ namespace HashGet
 
         private void listView1_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyData == Keys.Delete) RemoveSelectedItems();
+            // Like the menu's Delete, the key is ignored while hashing, so the last row stays the
+            // one being hashed and Clear stays disabled.
+            if (e.KeyData == Keys.Delete && !processingBar.Visible) RemoveSelectedItems();
         }
 
         private void listView1_DoubleClick(object sender, EventArgs e)

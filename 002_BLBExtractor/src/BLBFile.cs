@@ -30,7 +30,7 @@ namespace BLBExtractor
 		{
 			BLBFileFormat result = new BLBFileFormat();
 
-			using ( BinaryReader reader = new BinaryReader( File.Open( inputFile, FileMode.Open ) ) )
+			using ( BinaryReader reader = new BinaryReader( File.OpenRead( inputFile ) ) )
 			{
 				/* HEADER */
 				Console.WriteLine( "Reading HEADER 1/5 >" );
