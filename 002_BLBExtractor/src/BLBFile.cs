@@ -110,16 +110,16 @@ namespace BLBExtractor
 						byte[] encrypted = reader.ReadBytes( ( int )dir.dwOutSize );
 
 						//Decrypt file
-						byte[] decrypted = new byte[ ( int )dir.dwOutSize ];
+						byte[] decrypted = new byte[ dir.dwOutSize ];
 						for ( int j = 0; j < dir.dwOutSize; j++ )
 						{
-							byte bitmap;
+							byte shift;
 							// An index outside the shifts table falls back to 255 as the shift
 							// amount.
 							if ( dir.wDataIndex >= result.shifts.Length )
-								bitmap = 255;
+								shift = 255;
 							else
-								bitmap = result.shifts[ dir.wDataIndex ];
+								shift = result.shifts[ dir.wDataIndex ];
 
 							// Stops once the short read runs out, leaving the rest of decrypted as
 							// zeros.
@@ -128,7 +128,7 @@ namespace BLBExtractor
 							// The byte is promoted to int before shifting, and the C# shift count
 							// is masked to 5 bits, so 255 acts as 31; the cast keeps only the low
 							// 8 bits.
-							decrypted[ j ] = ( byte )( encrypted[ j ] << bitmap );
+							decrypted[ j ] = ( byte )( encrypted[ j ] << shift );
 						}
 
 						//Save file
@@ -178,12 +178,11 @@ namespace BLBExtractor
 								break;
 						}
 
-						// 101 equals Fake; such entries never reach this point because of the
-						// continue above.
-						if ( dir.bAction != 101 )
+						// Fake entries never reach this point because of the continue above.
+						if ( dir.bAction != ( byte )BLBFileFormat.BLBDirAction.Fake )
 						{
 							string compressedTag = "";
-							if ( dir.bAction == 3 )
+							if ( dir.bAction == ( byte )BLBFileFormat.BLBDirAction.Compressed )
 								compressedTag = "_compressed";
 
 							string filePath = string.Format( "{0}{1}{2}", Path.Combine( fullParentDir, dir.dwFileID.ToString( "X" ) ), compressedTag, fileExt );

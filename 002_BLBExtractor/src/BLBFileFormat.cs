@@ -56,7 +56,7 @@ namespace BLBExtractor
 		}
 
 		/// <summary>
-		/// Values match the raw bAction byte; 0x65 is 101.
+		/// Values match the raw bAction byte.
 		/// </summary>
 		public enum BLBDirAction
 		{
