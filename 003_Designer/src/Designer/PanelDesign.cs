@@ -107,7 +107,7 @@ namespace Designer
 		/// </summary>
 		void ctrl_MouseDown(object sender, MouseEventArgs e) {
 			Control o = sender as Control;
-			ActiveCtrl = sender as Control;
+			ActiveCtrl = o;
 			if (EnableDesign)
 			{
 				if (e.Button == MouseButtons.Left)
@@ -118,15 +118,13 @@ namespace Designer
 						mouseDownY = e.Y;
 						ctrlStartWidth = o.Width;
 						ctrlStartHeight = o.Height;
-
 					}
-				
-				else if (e.Button == MouseButtons.Left) {
-					moveControl = true;
-					resizing = false;
-					mouseDownX = e.X;
-					mouseDownY = e.Y;
-				}
+					else {
+						moveControl = true;
+						resizing = false;
+						mouseDownX = e.X;
+						mouseDownY = e.Y;
+					}
 			}
 		}
 		void ctrl_MouseUp(object sender, MouseEventArgs e) {
@@ -178,7 +176,7 @@ namespace Designer
 				// strip is x 95..100 with y≤40, the bottom strip is y 45..50 with x≤90, and the
 				// corner is x≥90, y≥40.
 				if (!resizing) {
-					Point clientPoint = this.PointToClient(new Point(MousePosition.X,	MousePosition.Y));
+					Point clientPoint = this.PointToClient(MousePosition);
 					if (clientPoint.X >= o.Right-borderResizingWidth && clientPoint.X <= o.Right && clientPoint.Y <= o.Bottom-borderResizingWidth*2) {
 						resizeW = true;resizeH = false;
 						o.Cursor = Cursors.SizeWE;
