@@ -195,7 +195,7 @@ namespace HashGet
             {
                 try
                 {
-                    Process.Start("explorer.exe", "/select, \"" + (string)listView1.SelectedItems[0].Tag + "\"");
+                    Process.Start("explorer.exe", "/select, \"" + listView1.SelectedItems[0].Tag + "\"");
                 }
                 catch { MessageBox.Show("Can't open this file in explorer!"); }
             }
